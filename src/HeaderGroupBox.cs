@@ -70,7 +70,7 @@ namespace ptgrp {
         x + width - 1, y);
       g.DrawLine(Pens.WhiteSmoke,
         x + stringSize.Width + 12, y + 1,
-        x + width - -2, y + 1);
+        x + width - 2, y + 1);
 
       g.DrawLine(Pens.Gray,
         x + width - 1, y,
