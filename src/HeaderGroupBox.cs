@@ -47,6 +47,7 @@ namespace ptgrp {
       drawBrush.Dispose();
       highlight.Dispose();
       shadow.Dispose();
+      sf.Dispose();
 
     }
 
