@@ -31,8 +31,8 @@ namespace ptgrp {
       Pen shadow = new Pen(ControlPaint.Dark(BackColor), SystemInformation.BorderSize.Height);
 
       // 最初の罫線(ハイライト、影）を文字列の長さだけ移動させて、書く
-      Point st = new Point(ClientRectangle.Left, ClientRectangle.Top + (int)(this.Font.Height / 2f));
-      Point en = new Point(ClientRectangle.Right, ClientRectangle.Top + (int)(this.Font.Height / 2f));
+      Point st = new Point(ClientRectangle.Left, ClientRectangle.Top + this.Font.Height / 2);
+      Point en = new Point(ClientRectangle.Right, ClientRectangle.Top + this.Font.Height / 2);
       // The frame starts half a caption height down so its top edge passes through the caption's
       // middle. Its height is reduced by the same amount so the bottom edge stays inside the
       // client area.
